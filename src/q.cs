@@ -1,0 +1,8 @@
+using UnityEngine;
+
+internal class q
+{
+	public q()
+	{
+	}
+}
