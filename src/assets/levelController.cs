@@ -11,6 +11,6 @@ public class levelController : MonoBehaviour
     }
     public void setup()
     {
-
+        currentLevel=0;
     }
 }
