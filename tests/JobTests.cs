@@ -132,8 +132,8 @@ public class JobTests : Play
     [Fact]
     public void When_the_clock_runs_out_the_player_loses_and_can_restart_or_choose_a_level()
     {
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen", "wait 61");
+        PlayLevel1();
+        Do("wait 61");
         Assert.True(Shown("youLosePopUp"));
         Assert.False(Shown("gameClock"));
         Assert.Equal(0, Time.timeScale);
@@ -152,8 +152,8 @@ public class JobTests : Play
     [Fact]
     public void Pause_stops_time_and_dragging_until_resume_restart_or_level_selection()
     {
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen", "tap pauseButton");
+        PlayLevel1();
+        Do("tap pauseButton");
         Assert.True(Shown("pausepopUp"));
         Assert.Equal(0, Time.timeScale);
         var tile = Board[2].name;
@@ -189,8 +189,8 @@ public class JobTests : Play
     [Fact]
     public void The_sound_switch_is_saved_and_kept_while_a_popup_is_open()
     {
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen", "tap pauseButton", "pause");
+        PlayLevel1();
+        Do("tap pauseButton", "pause");
         Assert.True(AudioListener.pause);
         Do("tap resumeButton", "pause");
         Assert.False(AudioListener.pause);
@@ -214,8 +214,8 @@ public class JobTests : Play
         Win();
         Do("tap nextButton", "wait 0.1");
         Assert.Equal(2, PlayerPrefs.GetInt("SavedLevel"));
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen", "tap pauseButton", "tap levelSelectionButton");
+        PlayLevel1();
+        Do("tap pauseButton", "tap levelSelectionButton");
         Assert.False(Shown("lock2"));
         Assert.True(Shown("lock3"));
         Do("tap button3");
@@ -294,8 +294,7 @@ public class JobTests : Play
     [Fact]
     public void The_mode_popup_and_discount_screen_buttons_do_what_their_handlers_say()
     {
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen");
+        PlayLevel1();
         Game.modePopUp.SetActive(true);
         Do("tap modeSelect1");
         Assert.False(Shown("modePopUp"));

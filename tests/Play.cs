@@ -26,6 +26,13 @@ public abstract class Play
         Open(1);
     }
 
+    // A later launch, played up to level 1.
+    protected static void PlayLevel1()
+    {
+        Relaunch();
+        Do("tap playButton", "tap gameTutorialScreen");
+    }
+
     protected static void Do(params string[] lines)
     {
         foreach (var line in lines) Commands.Run(line);

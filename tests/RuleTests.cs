@@ -53,8 +53,7 @@ public class RuleTests : Play
     public void Each_level_gives_its_time()
     {
         PlayerPrefs.SetInt("SavedLevel", 12);
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen");
+        PlayLevel1();
         Assert.InRange(Gui.intTime, 60, 61);
         var seconds = new[] { 0, 61, 61, 61, 91, 121, 121, 151, 151, 151, 181, 181, 181 };
         for (int level = 2; level <= 12; level++)
@@ -68,8 +67,8 @@ public class RuleTests : Play
     [Fact]
     public void The_clock_animates_in_the_last_ten_seconds()
     {
-        Relaunch();
-        Do("tap playButton", "tap gameTutorialScreen", "wait 48");
+        PlayLevel1();
+        Do("wait 48");
         Assert.False(Gui.anim.enabled);
         Do("wait 4");
         Assert.True(Gui.anim.enabled);
