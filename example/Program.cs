@@ -64,10 +64,11 @@ public static class Commands
         foreach (var o in Player.Active().Where(o => name == null || o.name == name).ToList())
         {
             var text = o.GetComponent<TextMesh>();
-            Player.Out.WriteLine($"{o.name} tag={o.tag} pos={o.transform.position} scale={o.transform.localScale}"
+            Player.Out.WriteLine($"{o.name} tag={o.tag} pos={o.transform.position} scale={o.transform.localScale} rot={o.transform.eulerAngles.z:0.##}"
                 + (o.renderer ? " material=" + o.renderer.material?.name : "")
                 + (text ? " text=\"" + text.text.Replace("\n", "\\n") + "\"" : ""));
         }
         foreach (var label in Player.Labels) Player.Out.WriteLine("label: " + label);
+        Player.Out.WriteLine(AudioListener.pause ? "sound: paused" : "sound: on");
     }
 }
