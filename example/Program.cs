@@ -34,20 +34,21 @@ public static class Commands
             case "tap": Touch(arg, true); Touch(arg, false); break;
             case "down": Touch(arg, true); break;
             case "up": Touch(arg, false); break;
-            case "click":
-                var xy = arg.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-                Player.Press(new Vector2(xy[0], xy[1]));
+            case "click" when arg?.Split(' ', StringSplitOptions.RemoveEmptyEntries) is [var x, var y] && Number(x, out var px) && Number(y, out var py):
+                Player.Press(new Vector2(px, py));
                 Player.Frame();
-                Player.Release(new Vector2(xy[0], xy[1]));
+                Player.Release(new Vector2(px, py));
                 Player.Frame();
                 break;
-            case "key": Player.Key(Enum.Parse<KeyCode>(arg)); Player.Frame(); break;
-            case "wait": Player.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+            case "key" when Enum.TryParse(arg, out KeyCode key): Player.Key(key); Player.Frame(); break;
+            case "wait" when Number(arg, out var seconds): Player.Run(seconds); break;
             case "pause": Player.PauseApp(); break;
             case "show": Show(arg); break;
             default: Player.Out.WriteLine("commands: tap NAME, down NAME, up NAME, click X Y, key Escape, wait SECONDS, pause, show [NAME], quit"); break;
         }
     }
+
+    static bool Number(string text, out float value) => float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
     // A press or release on an active object, at its position on the screen.
     static void Touch(string name, bool press)

@@ -145,7 +145,7 @@ public class NewTouchManager : MonoBehaviour
                 {
                     RaycastHit2D _hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 
-                    if (_hit.collider != null)
+                    if (_hit.collider.gameObject == _parent || _hit.collider.gameObject == _child1 || _hit.collider.gameObject == _child2)
                     {
                         start = _hit.collider.gameObject;
                         isDrag = true;
@@ -179,7 +179,7 @@ public class NewTouchManager : MonoBehaviour
 
                         end = hit.collider.gameObject;
                         delta = Vector3.Distance(startPos, endPos);
-                        if (isDrag && delta > 15)
+                        if (isDrag && delta > 15 && start != end)
                         {
                             isDrag = false;
                             changePositions(start, end);

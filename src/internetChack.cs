@@ -4,6 +4,7 @@ using UnityEngine;
 public class internetChack : MonoBehaviour {
 
 	private bool internet;
+	private bool check;
 	void Start () {
 		switch(Application.internetReachability)
 		{
@@ -21,6 +22,10 @@ public class internetChack : MonoBehaviour {
 	{
 	
 		if(GUI.Button(new Rect(100,100,100,100),"check")){
+			internet = Application.internetReachability != NetworkReachability.NotReachable;
+			check = true;
+		}
+		if(check){
 
 			if(internet)
 			{

@@ -7,14 +7,17 @@ using Xunit;
 public class JobTests : Play
 {
     [Fact]
-    public void Splash_fits_the_screen_and_loads_the_game_after_ten_seconds()
+    public void Splash_fits_the_screen_fades_after_ten_seconds_and_then_loads_the_game()
     {
         Open(0);
         Assert.Equal(new Vector3(6, 10, 0), Obj("whitePatch").transform.localScale);
         Assert.Equal(new Vector3(3, 3, 0), Obj("hiveLogo").transform.localScale);
         Do("wait 9.9");
-        Assert.True(Shown("splash"));
+        Assert.Equal(1, Obj("hiveLogo").renderer.material.color.a);
         Do("wait 0.2");
+        Assert.True(Shown("splash"));
+        Assert.Equal(0, Obj("hiveLogo").renderer.material.color.a);
+        Do("wait 20");
         Assert.False(Shown("splash"));
         Assert.True(Shown("playButton"));
     }
@@ -47,8 +50,9 @@ public class JobTests : Play
         Assert.Equal("Select first hexagon  ", Text("hintPopUpText"));
         Do("tap 6");
         Assert.Equal("Select second hexagon ", Text("hintPopUpText"));
-        Do("tap 2");
+        Do("tap 2", "tap 4");
         Assert.Equal("Select third hexagon ", Text("hintPopUpText"));
+        Assert.DoesNotContain("error", output.ToString());
         Do("tap 1");
         Assert.Equal("Swipe to make a move ", Text("hintPopUpText"));
         Assert.True(Shown("hand"));
@@ -277,8 +281,18 @@ public class JobTests : Play
         bool up = NetworkInterface.GetAllNetworkInterfaces()
             .Any(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback && n.OperationalStatus == OperationalStatus.Up);
         Assert.Empty(Player.Labels);
-        Do("click 150 650");
+        Do("click 150 650", "wait 0.1");
         Assert.Equal(up ? "internet on" : "internet off", Assert.Single(Player.Labels));
+    }
+
+    [Fact]
+    public void A_command_with_a_missing_or_bad_argument_prints_the_commands_and_play_goes_on()
+    {
+        Open(2);
+        Do("click", "click 150", "key", "key Space", "wait", "wait soon");
+        Assert.Equal(6, output.ToString().Split("commands: ").Length - 1);
+        Do("click 150  650");
+        Assert.Single(Player.Labels);
     }
 
     [Fact]

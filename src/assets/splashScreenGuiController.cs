@@ -36,6 +36,7 @@ public class splashScreenGuiController : MonoBehaviour {
 		if(startTime+Waittime<Time.time)
 		{
 		StartCoroutine(FadeTo(0,0.10f));
+		enabled=false;
 		}
 	
 	}
@@ -51,10 +52,10 @@ public class splashScreenGuiController : MonoBehaviour {
 			Color newColor = new Color( 1, 1, 1, Mathf.Lerp(alpha, aValue, t) );
 			whitePatch.renderer.material.color = newColor;
 			hiveLogo.renderer.material.color=newColor;
-			Application.LoadLevel(1);
 			yield return null;
 			t += Time.deltaTime * aTime;
 		}
+		Application.LoadLevel(1);
 		
 	
 	}

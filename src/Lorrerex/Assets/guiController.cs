@@ -131,7 +131,7 @@ public class guiController : MonoBehaviour {
 	private float guiHeight;
 	private float guiWidth;
 	private float guiDepth;
-	private Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+	private Ray ray;
 	float buttonSize;
 	float orthoSize;
 	public GameObject clone;
@@ -157,12 +157,13 @@ public class guiController : MonoBehaviour {
 	string hintText4="Swipe to make a move ";
 
 	private bool isend=false;
+	private bool isArrowBack=false;
 	private bool startHintAnimation=false;
 
 	public Material[] levelHint=new Material[12];
 
 	void Start () {
-
+		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 	}
     public void setup()
     {
@@ -267,7 +268,7 @@ public class guiController : MonoBehaviour {
 	}
 	private void arrowAnimation()
 	{
-		if(arrow.transform.localPosition!=endPoinArrow)
+		if(isArrowBack==false && arrow.transform.localPosition!=endPoinArrow)
 		{
 			timer+=0.01f;
 			arrow.transform.localPosition=Vector3.Lerp(startPoinArrow,endPoinArrow,timer);
@@ -275,8 +276,9 @@ public class guiController : MonoBehaviour {
 		if(arrow.transform.localPosition==endPoinArrow)
 		{
 			timer=0;
+			isArrowBack=true;
 		}
-		if(arrow.transform.localPosition!=startPoinArrow)
+		if(isArrowBack==true && arrow.transform.localPosition!=startPoinArrow)
 		{
 			timer+=0.02f;
 			arrow.transform.localPosition=Vector3.Lerp(endPoinArrow,startPoinArrow,timer);
@@ -284,6 +286,7 @@ public class guiController : MonoBehaviour {
 		if(arrow.transform.localPosition==startPoinArrow)
 		{
 			timer=0;
+			isArrowBack=false;
 		}
 		
 		
@@ -951,8 +954,8 @@ public void generateLevel()
 			for (int indx = 0; indx < listGameObjects.Count; indx++)
 			{
 				
-				index1 = UnityEngine.Random.Range(0, listGameObjects.Count-1);
-				index2 = UnityEngine.Random.Range(0, listGameObjects.Count-1);
+				index1 = UnityEngine.Random.Range(0, listGameObjects.Count);
+				index2 = UnityEngine.Random.Range(0, listGameObjects.Count);
 				obj1 = listGameObjects[index1];
 				obj2 = listGameObjects[index2];
 				var t2 = obj1.transform.localPosition;
@@ -1083,13 +1086,13 @@ public void generateLevel()
 							isArrowActive = false;
 							arrow.SetActive (false);
 							hintPopUpText.GetComponent<TextMesh> ().text = string.Empty + hintText4;
+							float xAvg = (_parent.transform.localPosition.x + _child1.transform.localPosition.x + _child2.transform.localPosition.x) / 3f;
+							float yAvg = (_parent.transform.localPosition.y + _child1.transform.localPosition.y + _child2.transform.localPosition.y) / 3f;
+							hexa = new List<GameObject>();
+							hexa.Add (_parent);
+							hexa.Add (_child1);
+							hexa.Add (_child2);
 						}
-						float xAvg = (_parent.transform.localPosition.x + _child1.transform.localPosition.x + _child2.transform.localPosition.x) / 3f;
-						float yAvg = (_parent.transform.localPosition.y + _child1.transform.localPosition.y + _child2.transform.localPosition.y) / 3f;
-						hexa = new List<GameObject>();
-						hexa.Add (_parent);
-						hexa.Add (_child1);
-						hexa.Add (_child2);
 					}
 				}
 				else if (_parent && _child1 && _child2)

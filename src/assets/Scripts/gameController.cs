@@ -325,6 +325,8 @@ public class gameController : MonoBehaviour
         controller.isDragEnable = true;
         PlayerPrefs.SetInt("mode",1);
         buttonMode = true;
+        mode = 1;
+        modeButton.renderer.material = swypeControl;
         isPopUpActive = false;
     }
     public void onTouchAction_Down_modeSelect1()
@@ -352,6 +354,8 @@ public class gameController : MonoBehaviour
         controller.isDragEnable = true;
         PlayerPrefs.SetInt("mode", 2);
         buttonMode = false;
+        mode = 2;
+        modeButton.renderer.material = buttonControl;
         isPopUpActive = false;
     }
     public void onTouchAction_Down_modeSelect2()
@@ -992,7 +996,7 @@ public class gameController : MonoBehaviour
         {
             AudioListener.pause = false;
         }
-        controller.isDragEnable = true;
+        controller.isDragEnable = !isPopUpActive;
     }
     public void onTouchAction_Down_noButton()
     {
