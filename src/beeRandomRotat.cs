@@ -48,8 +48,8 @@ public class beeRandomRotat : MonoBehaviour{
 		top.transform.position=new Vector2(tops.x*-1/2,tops.y);
 		
 		//bottom.
-		Vector3 bottomss = Camera.main.ScreenToWorldPoint(new Vector3((Screen.width),(-gap),Camera.main.nearClipPlane));
-		bottom.transform.position=new Vector2(bottomss.x*-1/2,bottomss.y);		
+		Vector3 bottoms = Camera.main.ScreenToWorldPoint(new Vector3((Screen.width),(-gap),Camera.main.nearClipPlane));
+		bottom.transform.position=new Vector2(bottoms.x*-1/2,bottoms.y);		
 
 	}
 	

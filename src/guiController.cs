@@ -811,7 +811,7 @@ public void generateLevel()
 	}
 	float zVal =7;
 	//These are the decrement or increment factor
-	float X=buttonSize/3.9f;
+	float delX=buttonSize/3.9f;
 	float delY=buttonSize/6.8f;
 	Vector3 pos=new Vector3(0,0,0);
 
@@ -819,8 +819,8 @@ public void generateLevel()
 	string[] lines = source.Split(',');
 	for(int i=0; i<lines.Length; i++)
 	{
-		string sbuilder = lines[i];
-		char[] ch = sbuilder.ToCharArray();
+		string line = lines[i];
+		char[] ch = line.ToCharArray();
 		if(levelController.currentLevel==1 || levelController.currentLevel == 11||levelController.currentLevel==12)
 		{
 			xPos1 = -(buttonSize*1.67f);
@@ -854,8 +854,8 @@ public void generateLevel()
 				index=index+1;
 				break;
 			}
-			xPos1 =xPos1 + X;
-			xPos2 =xPos2 + X;
+			xPos1 =xPos1 + delX;
+			xPos2 =xPos2 + delX;
 		}
 		if(i % 2==0)
 		{
@@ -877,27 +877,27 @@ public void generateLevel()
 }
     private void createBlue(Vector3 pos, string name)
     {
-        var seed = (GameObject)Instantiate(prefebBlue, pos, Quaternion.identity);
-		seed.transform.parent = clone.transform;
+        var tile = (GameObject)Instantiate(prefebBlue, pos, Quaternion.identity);
+		tile.transform.parent = clone.transform;
     }
 
     private void createBlack(Vector3 pos, string name)
     {
-        var seed = (GameObject)Instantiate(prefebBlack, pos, Quaternion.identity);
-		seed.transform.parent = clone.transform;
-		seed.name = name;
-        listGameObjects.Add(seed);
-        yellowObjects.Add(seed);
+        var tile = (GameObject)Instantiate(prefebBlack, pos, Quaternion.identity);
+		tile.transform.parent = clone.transform;
+		tile.name = name;
+        listGameObjects.Add(tile);
+        blackObjects.Add(tile);
 		strWinPos=strWinPos+","+index.ToString();
     }
 
     private void createYellow(Vector3 pos, string name)
     {
-        var seed = (GameObject)Instantiate(prefebYellow, pos, Quaternion.identity);
-		seed.transform.parent = clone.transform;
-        seed.name = name;
-        listGameObjects.Add(seed);
-        blackObjects.Add(seed);
+        var tile = (GameObject)Instantiate(prefebYellow, pos, Quaternion.identity);
+		tile.transform.parent = clone.transform;
+        tile.name = name;
+        listGameObjects.Add(tile);
+        yellowObjects.Add(tile);
     }
     public void gameDestroy()
     {
@@ -1487,13 +1487,13 @@ public void generateLevel()
 		{
 			var child = hexa[0];
 			var t2 = from.transform.localPosition;
-			int index = listGameObjects.IndexOf(from);
-			int index1 = listGameObjects.IndexOf(to);
-			int index2 = listGameObjects.IndexOf(child);
-			var temp =listGameObjects[index];
-			listGameObjects[index] = listGameObjects[index2];
-			listGameObjects[index2] = listGameObjects[index1];
-			listGameObjects[index1] = temp;
+			int fromIndex = listGameObjects.IndexOf(from);
+			int toIndex = listGameObjects.IndexOf(to);
+			int childIndex = listGameObjects.IndexOf(child);
+			var temp =listGameObjects[fromIndex];
+			listGameObjects[fromIndex] = listGameObjects[childIndex];
+			listGameObjects[childIndex] = listGameObjects[toIndex];
+			listGameObjects[toIndex] = temp;
 			if(AudioListener.pause==true)
 				audio.Pause();
 			else

@@ -62,8 +62,8 @@ public class splashScreenGuiController : MonoBehaviour {
 
 	private void setLayer()
 	{
-		float x1 = (float)(Camera.main.orthographicSize * 2.0);
-		float y1 = x1 * Screen.width / Screen.height;
+		float layerH = (float)(Camera.main.orthographicSize * 2.0);
+		float layerW = layerH * Screen.width / Screen.height;
 
 
 
@@ -83,7 +83,7 @@ public class splashScreenGuiController : MonoBehaviour {
 		
 		hiveLogo.transform.localScale = new Vector3(buttonSize/2.0f, buttonSize/2.0f, 0);
 
-		whitePatch.transform.localScale=new Vector3(y1,x1,0);
+		whitePatch.transform.localScale=new Vector3(layerW,layerH,0);
 		
 		whitePatch.transform.localPosition = new Vector3(0,0,3);
 	}
