@@ -132,8 +132,6 @@ public class NewTouchManager : MonoBehaviour
                             _child2.renderer.material = selectedYellow;
                         }
 
-                        float x = ((_parent.transform.localPosition.x) + (_child1.transform.localPosition.x) + (_child2.transform.localPosition.x)) / 3;
-                        float y = ((_parent.transform.localPosition.y) + (_child1.transform.localPosition.y) + (_child2.transform.localPosition.y)) / 3;
                         hexa = new List<GameObject>();
                         hexa.Add(_parent);
                         hexa.Add(_child1);
@@ -174,8 +172,6 @@ public class NewTouchManager : MonoBehaviour
                 {
                     if (hit.collider.gameObject == _parent || hit.collider.gameObject == _child1 || hit.collider.gameObject == _child2)
                     {
-
-                        end = null;
 
                         end = hit.collider.gameObject;
                         delta = Vector3.Distance(startPos, endPos);

@@ -194,7 +194,7 @@ public class guiController : MonoBehaviour {
 		float arrowYstartPos=orthoSize-(buttonSize/3.85f);
 		endPoinArrow=new Vector3(-buttonSize/2.55f,arrowYendPos,1.5f);
 		startPoinArrow=new Vector3(-buttonSize/2.55f,arrowYstartPos,1.5f);
-		hintPopUpText.GetComponent<TextMesh>().text=string.Empty+hintText0;
+		hintPopUpText.GetComponent<TextMesh>().text=hintText0;
 
 	}
 	void Update () {
@@ -226,13 +226,13 @@ public class guiController : MonoBehaviour {
 
 				if(Isselected0==true)
 				{
-					hintPopUpText.GetComponent<TextMesh>().text=string.Empty+hintText1;
+					hintPopUpText.GetComponent<TextMesh>().text=hintText1;
 					endPoinArrow=new Vector3(0,-buttonSize/8f,1.5f);
 					startPoinArrow=new Vector3(0,-buttonSize/7f,1.5f);
 				}
 				if(Isselected1==true)
 				{
-					hintPopUpText.GetComponent<TextMesh>().text=string.Empty+hintText2;
+					hintPopUpText.GetComponent<TextMesh>().text=hintText2;
 					arrow.transform.eulerAngles=new Vector3(0,0,90);
 
 					endPoinArrow=new Vector3(buttonSize/8f,buttonSize/6.5f,1.5f);
@@ -240,7 +240,7 @@ public class guiController : MonoBehaviour {
 				}
 				if(Isselected2==true)
 				{
-					hintPopUpText.GetComponent<TextMesh>().text=string.Empty+hintText3;
+					hintPopUpText.GetComponent<TextMesh>().text=hintText3;
 					
 					arrow.transform.eulerAngles=new Vector3(0,0,270);
 					endPoinArrow=new Vector3(-buttonSize/3.7f,+buttonSize/12f,1.5f);
@@ -511,8 +511,8 @@ public class guiController : MonoBehaviour {
 
 	public void setLayer()
 	{
-		float layerH=(float)(Camera.main.orthographicSize*2.0);
-		float layerW=layerH*(Screen.width*1)/(Screen.height*1);
+		float layerH=Camera.main.orthographicSize*2f;
+		float layerW=layerH*Screen.width/Screen.height;
 		layer1BG.transform.localPosition=new Vector3(0,0,3f);
 		layer1BG.transform.localScale=new Vector3(layerW,layerH,0);
 
@@ -842,7 +842,6 @@ public void generateLevel()
 			{
 				pos=new Vector3(xPos2,xval,zVal);
 			}
-			string str = i.ToString()+ string.Empty+ j.ToString();
 			switch(ch1){
 			
 			case 'B':
@@ -1085,9 +1084,7 @@ public void generateLevel()
 							ishandActive = true;
 							isArrowActive = false;
 							arrow.SetActive (false);
-							hintPopUpText.GetComponent<TextMesh> ().text = string.Empty + hintText4;
-							float xAvg = (_parent.transform.localPosition.x + _child1.transform.localPosition.x + _child2.transform.localPosition.x) / 3f;
-							float yAvg = (_parent.transform.localPosition.y + _child1.transform.localPosition.y + _child2.transform.localPosition.y) / 3f;
+							hintPopUpText.GetComponent<TextMesh> ().text = hintText4;
 							hexa = new List<GameObject>();
 							hexa.Add (_parent);
 							hexa.Add (_child1);
@@ -1113,7 +1110,6 @@ public void generateLevel()
 				var hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.mousePosition), Vector3.zero);
 				if (hit.collider != null) {
 					if (hit.collider.gameObject == _parent || hit.collider.gameObject == _child1 || hit.collider.gameObject == _child2) {
-						end = null;
 						end = hit.collider.gameObject;
 						endPos = hit.collider.gameObject.transform.localPosition;
 						
@@ -1184,8 +1180,6 @@ public void generateLevel()
 						} else if (hit.collider.gameObject.tag == "0") {
 							_child2.renderer.material = selectedYellow;
 						}
-						float xAvg = (_parent.transform.localPosition.x + _child1.transform.localPosition.x + _child2.transform.localPosition.x) / 3f;
-						float yAvg = (_parent.transform.localPosition.y + _child1.transform.localPosition.y + _child2.transform.localPosition.y) / 3f;
 						hexa = new List<GameObject> ();
 						hexa.Add (_parent);
 						hexa.Add (_child1);
@@ -1215,7 +1209,6 @@ public void generateLevel()
 				var hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.mousePosition), Vector2.zero);
 				if (hit.collider != null) {
 					if (hit.collider.gameObject == _parent || hit.collider.gameObject == _child1 || hit.collider.gameObject == _child2) {
-						end = null;
 						end = hit.collider.gameObject;
 						endPos = hit.collider.gameObject.transform.localPosition;
 						
@@ -1294,8 +1287,6 @@ public void generateLevel()
 						{
 							_child2.renderer.material = selectedYellow;
 						}
-						float xAvg = (_parent.transform.localPosition.x + _child1.transform.localPosition.x + _child2.transform.localPosition.x) / 3f;
-						float yAvg = (_parent.transform.localPosition.y + _child1.transform.localPosition.y + _child2.transform.localPosition.y) / 3f;
 						hexa = new List<GameObject>();
 						hexa.Add(_parent);
 						hexa.Add(_child1);
@@ -1346,7 +1337,6 @@ public void generateLevel()
 		{
 			if(hexa[0].transform.localPosition.y>hexa[1].transform.localPosition.y && hexa[0].transform.localPosition.y>hexa[2].transform.localPosition.y)
 			{
-				hexa[0]=hexa[0];
 				getLowestX(hexa[1],hexa[2]);
 			}
 			else if(hexa[1].transform.localPosition.y>hexa[0].transform.localPosition.y && hexa[1].transform.localPosition.y>hexa[2].transform.localPosition.y)
@@ -1438,18 +1428,9 @@ public void generateLevel()
 		bool isWin = true;
 		string[] items = strWinPos.Split(',');
 		int num = 0;
-		foreach (string item in items)
-		{
-			if (Int32.TryParse(item.ToString(), out num))
-			{
-				
-			}
-		}
-		
-		
 		foreach (string item1 in items)
 		{
-			if (Int32.TryParse(item1.ToString(), out num))
+			if (Int32.TryParse(item1, out num))
 			{
 				if (listGameObjects [num].tag != "1") {
 					isWin = false;
@@ -1479,7 +1460,6 @@ public void generateLevel()
 	}
     private void changePositions(GameObject from, GameObject to)
     {
-        float xdist = startPos.x - endPos.x;
         hexa.Remove(from);
 		hexa.Remove(to);
 

@@ -62,7 +62,7 @@ public class splashScreenGuiController : MonoBehaviour {
 
 	private void setLayer()
 	{
-		float layerH = (float)(Camera.main.orthographicSize * 2.0);
+		float layerH = Camera.main.orthographicSize * 2f;
 		float layerW = layerH * Screen.width / Screen.height;
 
 

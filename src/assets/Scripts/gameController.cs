@@ -203,7 +203,7 @@ public class gameController : MonoBehaviour
         orthoSize = Camera.main.orthographicSize;
         guiHeight = 2f * orthoSize;
         guiWidth = guiHeight * Camera.main.aspect;
-        buttonSize = guiWidth; ;
+        buttonSize = guiWidth;
         soundButton.transform.localScale = new Vector3(buttonSize / 8f, buttonSize / 8f, 0f);
         if (SoundBtnOff == false)
         {
